@@ -1,0 +1,4 @@
+// A plain stand-in for TextMeshPro.
+namespace TMPro;
+
+public class TextMeshProUGUI : UnityEngine.MonoBehaviour { public string text; }
